@@ -5,7 +5,6 @@
    Build: gcc -shared -fPIC -o stubs/user32/libuser32.so stubs/user32/user32.c -lX11 */
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
-#include <X11/Xatom.h>
 #include <string.h>
 
 #define GA_ROOTOWNER 3
