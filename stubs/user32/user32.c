@@ -22,6 +22,7 @@ typedef struct
 } WINDOWPLACEMENT;
 
 static Display *s_pDisplay = NULL;
+static Atom s_wmState = None;
 
 /* a window closed during an enumeration must not end the process */
 static int IgnoreError(Display *pDisplay, XErrorEvent *pEvent)
@@ -35,6 +36,10 @@ static Display *OpenDisplay(void)
     {
         XSetErrorHandler(IgnoreError);
         s_pDisplay = XOpenDisplay(NULL);
+        if (s_pDisplay != NULL)
+        {
+            s_wmState = XInternAtom(s_pDisplay, "WM_STATE", False);
+        }
     }
     return s_pDisplay;
 }
@@ -160,7 +165,7 @@ int GetWindowPlacement(Window hwnd, WINDOWPLACEMENT *pPlacement)
 {
     XWindowAttributes attr;
     Window child;
-    Atom type, wmState;
+    Atom type;
     int iFormat, x = 0, y = 0;
     unsigned long uItems, uAfter;
     unsigned char *pData = NULL;
@@ -176,8 +181,7 @@ int GetWindowPlacement(Window hwnd, WINDOWPLACEMENT *pPlacement)
     pPlacement->rcNormalPosition.right = x + attr.width;
     pPlacement->rcNormalPosition.bottom = y + attr.height;
     pPlacement->showCmd = SW_SHOWNORMAL;
-    wmState = XInternAtom(s_pDisplay, "WM_STATE", False);
-    if (XGetWindowProperty(s_pDisplay, hwnd, wmState, 0, 1, False, wmState, &type, &iFormat,
+    if (XGetWindowProperty(s_pDisplay, hwnd, s_wmState, 0, 1, False, s_wmState, &type, &iFormat,
                            &uItems, &uAfter, &pData) == Success && pData != NULL)
     {
         if (uItems == 1 && *(long *)pData == IconicState)
