@@ -112,13 +112,11 @@ namespace nsCyriVel
         /// <summary>クラスのデータ初期化メソッドです。</summary>
         public void ClearData()
         {
-            //それぞれの変数内のデータがなくなり、まっさらな状態にする
+            //それぞれの変数内のデータがなくなり、まっさらな状態にする(使用可能なクラス名の配列は残す)
             m_aDataList.Clear();
             m_aDataList.TrimExcess();
             m_ablValidData.Clear();
             m_ablValidData.TrimExcess();
-            m_aszValidClassNameList.Clear();
-            m_aszValidClassNameList.TrimExcess();
         }
 
         /// <summary>行追加メソッドです。</summary>

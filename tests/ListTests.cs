@@ -30,6 +30,8 @@ public class ListTests
         ew.ClearData();
         Assert.Empty(ew.Data);
         Assert.Empty(ew.ValidData);
+        Assert.Single(ew.ValidClassNameList);
+        ew.AllClear();
         Assert.Empty(ew.ValidClassNameList);
     }
 

@@ -74,5 +74,9 @@ public class WindowTests : IDisposable
         var none = Run(ew => ew.ValidClassNameList.Add("NoSuchClass" + m_tag));
         Assert.Null(Find(none, m_first));
         Assert.Null(Find(none, m_second));
+
+        none.ClearData();
+        Assert.True(none.RunEnumWindows());
+        Assert.Null(Find(none, m_first));
     }
 }

@@ -18,7 +18,7 @@ namespace nsCyriVel
         /// <summary>Reserved for system use</summary> 
         public UInt16 Reserved;
         /// <summary>Pointer to the reply data</summary>
-        public UInt32 Data;
+        public IntPtr Data;
         /// <summary>Reply options</summary>
         public IP_OPTION_INFORMATION ip_option_info;
     }

@@ -16,6 +16,6 @@ namespace nsCyriVel
         /// <summary>Size in bytes of options data</summary>
         public byte OptionsSize;
         /// <summary>Pointer to options data</summary> 
-        public UInt32 OptionsData;
+        public IntPtr OptionsData;
     }
 }
