@@ -124,7 +124,7 @@ namespace nsCyriVel
         /// <returns>-1=新規作成に失敗  それ以外=追加後の件数</returns>
         public int Add(EnumWindowsOneData tyEnumWindowsOne)
         {
-            int iReturn = (int) -1;               //関数を抜ける前に代入する値
+            int iReturn = -1;                     //関数を抜ける前に代入する値
 
             try
             {
@@ -136,7 +136,7 @@ namespace nsCyriVel
             catch (Exception ex)
             {
                 SetError("Add:" + ex.Message);
-                iReturn = (int) -1;    //新規作成に失敗
+                iReturn = -1;          //新規作成に失敗
             }
 
             return iReturn;
@@ -145,8 +145,8 @@ namespace nsCyriVel
         /// <returns>-1=削除に失敗  それ以外=削除後の件数</returns>
         public int RemoveLast()
         {
-            int iReturn = (int) -1;               //関数を抜ける前に代入する値
-            int iSetIndex = (int)-1;              //変更する領域
+            int iReturn = -1;                     //関数を抜ける前に代入する値
+            int iSetIndex = -1;                   //変更する領域
 
             try
             {
@@ -162,7 +162,7 @@ namespace nsCyriVel
             catch (Exception ex)
             {
                 SetError("RemoveLast:" + ex.Message);
-                iReturn = (int) -1;    //削除に失敗
+                iReturn = -1;          //削除に失敗
             }
 
             return iReturn;
@@ -172,7 +172,7 @@ namespace nsCyriVel
         /// <returns>true=列挙完了  false=列挙が途中で終了</returns>
         public bool RunEnumWindows()
         {
-            bool blReturn = (bool)true;                 //関数を抜ける前に代入する値
+            bool blReturn = true;                       //関数を抜ける前に代入する値
 
             //EnumWindowsにコールバック関数を指定します。
             bool blResult = USER32.EnumWindows(
@@ -194,9 +194,9 @@ namespace nsCyriVel
         /// <summary>コールバック関数です。</summary>
         public bool EnumWindowsProc(IntPtr hwnd, int lParam)    //enumerate ウインドウに渡すコールバック関数
         {
-            bool blReturn = (bool)true;                 //関数を抜ける前に代入する値
-            bool blResult = (bool)false;                //APIの結果代入
-            int iResult = (int)0;                       //APIの結果代入
+            bool blReturn = true;                       //関数を抜ける前に代入する値
+            bool blResult = false;                      //APIの結果代入
+            int iResult = 0;                            //APIの結果代入
             StringBuilder sb = new StringBuilder();     //APIの結果代入
             IntPtr hOwnerWindow = IntPtr.Zero;          //所有しているウインドウのただ
             string szWindowName = "";                   //ウインドウネーム
@@ -226,7 +226,7 @@ namespace nsCyriVel
                 // クラス名を取得し使用しているクラスに定義されていればメモ
                 if (blNow)
                 {
-                    sb = new System.Text.StringBuilder(1024);//1畁フド文メモリ確保
+                    sb = new StringBuilder(1024);//1畁フド文メモリ確保
                     iResult = USER32.GetClassName(hwnd, sb, 1024);
                     if (0 < iResult)
                     {
@@ -252,7 +252,7 @@ namespace nsCyriVel
                     iResult = USER32.GetWindowTextLength(hwnd);//ウインドウテキストの長さを取得します。
                     if (0 < iResult)
                     {
-                        sb = new System.Text.StringBuilder(260 + 1);//♯define対応のため+1
+                        sb = new StringBuilder(260 + 1);//♯define対応のため+1
                         iResult = USER32.GetWindowText(hwnd, sb, 260 + 1);//ウインドウテキストを取得する
                         if (0 < iResult)
                         {
@@ -321,7 +321,7 @@ namespace nsCyriVel
             catch (Exception ex)
             {
                 SetError(ex.Message);
-                blReturn = (bool)false;    //処理中止
+                blReturn = false;          //処理中止
             }
 
             return blReturn;
@@ -330,11 +330,9 @@ namespace nsCyriVel
         /// <summary>使用しているクラスを判断する</summary>
         private bool CheckValidClassName(string szClassName)
         {
-            bool blReturn = (bool)false;                 //関数を抜ける前に代入する値
-            int iFindIndex = (int)0;              //チェックしているクラス名の値
-            int iVaridCount = (int)0;              //検査データの件数
-
-            blReturn = false;
+            bool blReturn = false;                       //関数を抜ける前に代入する値
+            int iFindIndex = 0;                   //チェックしているクラス名の値
+            int iVaridCount = 0;                   //検査データの件数
 
             iVaridCount = m_aszValidClassNameList.Count;
             if (0 < iVaridCount)
