@@ -207,7 +207,7 @@ namespace nsCyriVel
             int iLeft = 0;                              //引数に設定を渡すための変数
             int iWidth = 0;                             //引数に設定を渡すための変数
             int iHeight = 0;                            //引数に設定を渡すための変数
-            eShowWindowCommands eShowCommnds = eShowWindowCommands.SW_SHOWNORMAL;   //解像度情報取得変数
+            eShowWindowCommands eShowCommand = eShowWindowCommands.SW_SHOWNORMAL;   //解像度情報取得変数
 
             try
             {
@@ -286,7 +286,7 @@ namespace nsCyriVel
                         iLeft = tyPlacement.rcNormalPosition.left;
                         iWidth = tyPlacement.rcNormalPosition.right - tyPlacement.rcNormalPosition.left;
                         iHeight = tyPlacement.rcNormalPosition.bottom - tyPlacement.rcNormalPosition.top;
-                        eShowCommnds = tyPlacement.showCmd;
+                        eShowCommand = tyPlacement.showCmd;
                     }
                     else
                     {//初期位置不明な場合はデフォルトの100,100の位置へ持ってくる
@@ -294,7 +294,7 @@ namespace nsCyriVel
                         iLeft = 100;
                         iWidth = 100;
                         iHeight = 100;
-                        eShowCommnds = eShowWindowCommands.SW_SHOWNORMAL;
+                        eShowCommand = eShowWindowCommands.SW_SHOWNORMAL;
                     }
                 }
 
@@ -311,7 +311,7 @@ namespace nsCyriVel
                     tyEnumWindowsOne.Left = iLeft;
                     tyEnumWindowsOne.Width = iWidth;
                     tyEnumWindowsOne.Height = iHeight;
-                    tyEnumWindowsOne.ShowCmd = eShowCommnds;
+                    tyEnumWindowsOne.ShowCmd = eShowCommand;
 
                     //リストに追加する
                     iResult = Add(tyEnumWindowsOne);
@@ -332,10 +332,10 @@ namespace nsCyriVel
         {
             bool blReturn = false;                       //関数を抜ける前に代入する値
             int iFindIndex = 0;                   //チェックしているクラス名の値
-            int iVaridCount = 0;                   //検査データの件数
+            int iValidCount = 0;                   //検査データの件数
 
-            iVaridCount = m_aszValidClassNameList.Count;
-            if (0 < iVaridCount)
+            iValidCount = m_aszValidClassNameList.Count;
+            if (0 < iValidCount)
             {
                 m_szNowCheckingClassName = szClassName;
                 iFindIndex = m_aszValidClassNameList.FindIndex(
