@@ -10,10 +10,10 @@ namespace nsCyriVel
     {
         private string m_szErrorMessage = "";                                           //エラー情報
         private List<EnumWindowsOneData> m_aDataList = new List<EnumWindowsOneData>();  //アクセスして受け取るときのデータの配列
-        private List<bool> m_ablValidData = new List<bool>();                           //アクセスして受け取るときのデータの配列
+        private List<bool> m_ablValidData = new List<bool>();                           //データが有効かの配列
         private List<string> m_aszValidClassNameList = new List<string>();              //使用可能なクラス名の配列
         private bool m_blIgnoreInvisibleWindow = true;                                  //非表示ウインドウを除外するか
-        private string m_szNowCheckingClassName = "";                                   //メンバ関数内で使う処理完了時クリアする変数
+        private string m_szNowCheckingClassName = "";                                   //メンバ関数内で使う比較中のクラス名
 
         /// <summary>コンストラクタ</summary>
         public EnumWindows()
@@ -63,7 +63,7 @@ namespace nsCyriVel
             get { return m_aDataList.Count; }
         }
 
-        /// <summary>アクセスして受け取るときのデータの配列</summary>
+        /// <summary>アクセスして受け取るときのデータが有効かの配列</summary>
         public List<bool> ValidData
         {
             get { return m_ablValidData; }
@@ -198,7 +198,7 @@ namespace nsCyriVel
             bool blResult = false;                      //APIの結果代入
             int iResult = 0;                            //APIの結果代入
             StringBuilder sb = new StringBuilder();     //APIの結果代入
-            IntPtr hOwnerWindow = IntPtr.Zero;          //所有しているウインドウのただ
+            IntPtr hOwnerWindow = IntPtr.Zero;          //ルートオーナーのウインドウハンドル
             string szWindowName = "";                   //ウインドウネーム
             string szWindowClassName = "";              //ウインドウクラス名
             bool blNow = true;                          //取得済み確認変数
@@ -207,7 +207,7 @@ namespace nsCyriVel
             int iLeft = 0;                              //引数に設定を渡すための変数
             int iWidth = 0;                             //引数に設定を渡すための変数
             int iHeight = 0;                            //引数に設定を渡すための変数
-            eShowWindowCommands eShowCommand = eShowWindowCommands.SW_SHOWNORMAL;   //解像度情報取得変数
+            eShowWindowCommands eShowCommand = eShowWindowCommands.SW_SHOWNORMAL;   //表示状態
 
             try
             {
@@ -226,7 +226,7 @@ namespace nsCyriVel
                 // クラス名を取得し使用しているクラスに定義されていればメモ
                 if (blNow)
                 {
-                    sb = new StringBuilder(1024);//1畁フド文メモリ確保
+                    sb = new StringBuilder(1024);//1024文字分のメモリ確保
                     iResult = USER32.GetClassName(hwnd, sb, 1024);
                     if (0 < iResult)
                     {
@@ -252,7 +252,7 @@ namespace nsCyriVel
                     iResult = USER32.GetWindowTextLength(hwnd);//ウインドウテキストの長さを取得します。
                     if (0 < iResult)
                     {
-                        sb = new StringBuilder(260 + 1);//♯define対応のため+1
+                        sb = new StringBuilder(260 + 1);//#define対応のため+1
                         iResult = USER32.GetWindowText(hwnd, sb, 260 + 1);//ウインドウテキストを取得する
                         if (0 < iResult)
                         {
@@ -268,7 +268,7 @@ namespace nsCyriVel
                         szWindowName = "";
                     }
 
-                    //親ウインドウを取得
+                    //ルートオーナーのウインドウを取得
                     hOwnerWindow = USER32.GetAncestor(hwnd, eAncestor.GA_ROOTOWNER);
                 }
 
@@ -331,7 +331,7 @@ namespace nsCyriVel
         private bool CheckValidClassName(string szClassName)
         {
             bool blReturn = false;                       //関数を抜ける前に代入する値
-            int iFindIndex = 0;                   //チェックしているクラス名の値
+            int iFindIndex = 0;                   //見つかったクラス名の番目
             int iValidCount = 0;                   //検査データの件数
 
             iValidCount = m_aszValidClassNameList.Count;
@@ -345,12 +345,12 @@ namespace nsCyriVel
                                 });
                 if (0 <= iFindIndex)
                 {
-                    blReturn = true;    //判定者
+                    blReturn = true;    //使用可能
                 }
             }
             else
             {//保存しているクラス数が0なら比較しない
-                blReturn = true;    //判定者
+                blReturn = true;    //使用可能
             }
 
             return blReturn;

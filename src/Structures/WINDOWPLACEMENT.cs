@@ -8,9 +8,9 @@ namespace nsCyriVel
     {
         /// <summary>構造体のサイズ</summary>
         public uint length;
-        /// <summary>waypointを使えるかとかの属性</summary>
+        /// <summary>最小化時の位置の指定や最大化への復元の属性</summary>
         public eWINDOWPLACEMENTFlags flags;
-        /// <summary>最大化、最小化ジャマ　この変数の要素に応じて保存してなくていい変数
+        /// <summary>最大化、最小化などの表示状態　この変数の要素に応じて保存してなくていい変数
         /// の有無が変わる</summary>
         public eShowWindowCommands showCmd;
         /// <summary>最小化時の表示位置</summary>
